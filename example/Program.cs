@@ -49,21 +49,22 @@ public static class Program
                 ParameterInfo[] parameters = method.GetParameters();
                 object[] args = parameters.Select(p => Convert.ChangeType(methodAndArg[1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
                 Engine.Call(target, method.Name, args);
-                Engine.Step(FrameTime);
+                Frame();
                 break;
             case "enter":
             case "exit":
                 GameObject other = GameObject.FindGameObjectWithTag(word[2]) ?? new GameObject(word[2]) { tag = word[2] };
                 Collider collider = other.GetComponent<Collider>() ?? other.AddComponent<Collider>();
                 Engine.Send(Find(word[1]).gameObject, word[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", collider);
-                Engine.Step(FrameTime);
+                Frame();
                 break;
             case "hit":
                 Engine.Send(Find(word[1]).gameObject, "OnCollisionEnter", new Collision());
-                Engine.Step(FrameTime);
+                Frame();
                 break;
             case "load":
                 Engine.Load(word[1]);
+                Engine.Step(FrameTime);
                 break;
             case "look":
                 Look(word.Length > 1 ? string.Join(" ", word.Skip(1)) : "");
@@ -76,6 +77,14 @@ public static class Program
     static int Seconds(string text)
     {
         return (int)Math.Round(float.Parse(text, CultureInfo.InvariantCulture) / FrameTime);
+    }
+
+    /// <summary>The rest of the frame an event happened in, and the first frame of a scene it loaded.</summary>
+    static void Frame()
+    {
+        int loads = Engine.Loads;
+        Engine.Step(FrameTime);
+        if (Engine.Loads != loads) Engine.Step(FrameTime);
     }
 
     static void Frames(int count, string key)
@@ -103,7 +112,7 @@ public static class Program
         Console.WriteLine("time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
         Console.WriteLine("quality " + QualitySettings.currentLevel);
         Console.WriteLine("RCC " + string.Join(" ", typeof(RCC_Settings).GetFields().Where(f => !f.IsStatic && f.DeclaringType == typeof(RCC_Settings)).Select(f => f.Name + "=" + f.GetValue(RCC_Settings.instance))));
-        Console.WriteLine("PlayerPrefs" + (File.Exists(PlayerPrefs.FilePath) ? " " + string.Join(" ", File.ReadAllLines(PlayerPrefs.FilePath)) : ""));
+        Console.WriteLine(("PlayerPrefs " + (File.Exists(PlayerPrefs.FilePath) ? string.Join(" ", File.ReadAllLines(PlayerPrefs.FilePath)) : "")).Trim());
     }
 
     static void Show(Transform t, string parentPath, string filter)

@@ -198,9 +198,10 @@ public static class Scenes
         positions.blockOut = Go("BlockOut", canvas, false);
         var environments = Go("Environments");
         positions.levelItems = Enumerable.Range(1, 10).Select(i => Go("Environment" + i, environments, false)).ToArray();
+        var startPoints = Go("StartPoints");
         positions.playerPositions = Enumerable.Range(0, 10).Select(i =>
         {
-            var start = Go("StartPoint" + (i + 1), positions.levelItems[i]);
+            var start = Go("StartPoint" + (i + 1), startPoints);
             start.transform.localPosition = new Vector3(10 * (i + 1), 0, 5);
             start.transform.localEulerAngles = new Vector3(0, 30 * (i + 1), 0);
             return start;

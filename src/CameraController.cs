@@ -15,8 +15,8 @@ public class CameraController : MonoBehaviour
 
     private void Start()
     {
-        // The lookup waits two seconds after Start. FindGameObjectWithTag only returns active
-        // objects, so the tagged cameras must still be active then.
+        // The lookup waits two seconds after Start, unless a left press did it first.
+        // FindGameObjectWithTag only returns active objects, so it runs only once.
         Invoke("findCameras", 2f);
     }
 
@@ -25,9 +25,12 @@ public class CameraController : MonoBehaviour
     /// </summary>
     public void findCameras()
     {
-        leftCamera = GameObject.FindGameObjectWithTag("Camera1");
-        rightCamera = GameObject.FindGameObjectWithTag("Camera2");
-        frontCamera = GameObject.FindGameObjectWithTag("Camera3");
+        if (!leftCamera)
+        {
+            leftCamera = GameObject.FindGameObjectWithTag("Camera1");
+            rightCamera = GameObject.FindGameObjectWithTag("Camera2");
+            frontCamera = GameObject.FindGameObjectWithTag("Camera3");
+        }
         leftCamera.SetActive(false);
         rightCamera.SetActive(false);
         frontCamera.SetActive(false);

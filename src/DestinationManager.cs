@@ -78,8 +78,7 @@ public class DestinationManager : MonoBehaviour {
 	}
 
 	public void CameraManagement(){
-		DestinationCamra.SetActive (true);
-		carCamra.SetActive (false);
+		showFireWorks ();
 		// Level completion waits 1 second after the camera switch.
 		Invoke ("gameComplete", 1);
 	}

@@ -771,7 +771,7 @@ public class GameManager : MonoBehaviour
         {
             Application.LoadLevel("ChallengeMode");
         }
-        else if (RCC_Settings.instance.behaviorType == RCC_Settings.BehaviorType.SimFree)
+        else if (RCC_Settings.instance.behaviorType == RCC_Settings.BehaviorType.Simulator)
         {
             Application.LoadLevel("SimulationMode");
         }

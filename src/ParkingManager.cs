@@ -25,7 +25,7 @@ public class ParkingManager : MonoBehaviour
 
     /// <summary>
     /// Completion also needs isAtDestination set elsewhere. The scene must contain an object named
-    /// Park with a DestinationManager, and LevelComplete runs one second later.
+    /// Park with a DestinationManager, whose CameraManagement completes the level one second later.
     /// </summary>
     public void checkForParking()
     {
@@ -36,7 +36,6 @@ public class ParkingManager : MonoBehaviour
                 Park = GameObject.Find("Park");
                 destinationManager = (DestinationManager) Park.GetComponent(typeof(DestinationManager));
                 destinationManager.CameraManagement();
-                Invoke("LevelComplete", 1f);
             
         }
     }

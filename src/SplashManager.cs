@@ -8,6 +8,7 @@ public class SplashManager : MonoBehaviour {
    
 	// Use this for initialization
 	void Start () {
+        GameManager.PLAYER_CASH = PlayerPrefs.GetInt("playerCash");
         //With the help of below method we go different scene after four seconds
         Invoke("startGame", 4.0f);
 	}

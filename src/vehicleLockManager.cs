@@ -57,9 +57,8 @@ public class vehicleLockManager : MonoBehaviour {
         plyerCash.text = string.Empty + GameManager.PLAYER_CASH;
         unlockFirstTruck();
         unlockSecondTruck();
-        // unlockForthTruck is not called here, so the fourth truck's buttons keep their scene
-        // state on opening.
         unlockThirdTruck();
+        unlockForthTruck();
 
 	}
 	
@@ -162,7 +161,7 @@ public class vehicleLockManager : MonoBehaviour {
             firstTruckIsLocked=1;
             PlayerPrefs.SetInt("firstLocked", firstTruckIsLocked);
             unlockFirstTruck();
-            // Start is called again to refresh the cash text and the first three trucks' buttons.
+            // Start is called again to refresh the cash text and every truck's buttons.
             Start();
         }
     }
@@ -211,8 +210,6 @@ public class vehicleLockManager : MonoBehaviour {
         {
             GameManager.PLAYER_CASH -= forthTruckPrice;
             PlayerPrefs.SetInt("playerCash", GameManager.PLAYER_CASH);
-            // The flag is saved, but the repeated Start does not redraw the fourth truck's
-            // buttons.
             forthTruckIsLocked = 1;
             PlayerPrefs.SetInt("forthLocked", forthTruckIsLocked);
             Start();

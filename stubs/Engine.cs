@@ -20,7 +20,7 @@ namespace UnityEngine
         public static Action<string> BuildScene;
         public static readonly List<GameObject> Objects = new List<GameObject>();
         public static bool Quit;
-        public static int Frame;
+        public static int Frame, Loads;
         internal static AsyncOperation Loading;
         internal static readonly Dictionary<GameObject, List<string>> GuiText = new Dictionary<GameObject, List<string>>();
 
@@ -65,6 +65,7 @@ namespace UnityEngine
                 return;
             }
             foreach (var go in Objects.Where(o => o.transform.parent == null && !kept.Contains(o)).ToList()) DestroyNow(go);
+            Loads++;
             Application.loadedLevelName = BuildList[index];
             Application.loadedLevel = index;
             building = true;
