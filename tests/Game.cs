@@ -49,6 +49,12 @@ public class Game
         return Look(n).FirstOrDefault(l => l == path || l.StartsWith(path + ":"));
     }
 
+    /// <summary>The paths of the objects shown in the n-th look that start with the prefix.</summary>
+    public string[] Paths(string prefix, int n = -1)
+    {
+        return Look(n).Where(l => l.StartsWith(prefix)).Select(l => l.Split(':')[0]).ToArray();
+    }
+
     public string Line(string start, int n = -1)
     {
         return Look(n).First(l => l.StartsWith(start));

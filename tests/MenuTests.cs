@@ -79,7 +79,7 @@ public class MenuTests
         for (int i = 0; i < 5; i++)
         {
             Assert.StartsWith("scene " + scenes[i] + " (", game.Look(i)[0]);
-            Assert.StartsWith("RCC behaviorType=" + behaviours[i] + " ", game.Line("RCC", i));
+            Assert.StartsWith("RCC behaviorType=" + behaviours[i] + " ", game.Line("RCC ", i));
         }
     }
 
