@@ -142,12 +142,17 @@ public class LevelTests
     }
 
     [Fact]
-    public void NextLevelFromSimulationModeOpensItsScreenWithTheLevelUnlocked()
+    public void NextLevelOpensTheScreenOfTheCarBehaviourWithTheLevelUnlocked()
     {
-        var game = new Game().Run(Open(0, 4, "SimulationMode").Concat(new[] { "call GameManager nextLevel", "look Level2", "load gamePlay", "look Objective" }).ToArray());
-        Assert.Equal("scene SimulationMode (7)", game.Look(0)[0]);
-        Assert.Equal("Canvas/Levels/Level2: interactable True; color white", game.Shown("Canvas/Levels/Level2", 0));
-        Assert.Equal("PlayerPrefs levelTwoSimulator=1", game.Line("PlayerPrefs", 0));
+        string[] scenes = { "levelSelection", "DriftMode", "FunMode", "ChallengeMode", "SimulationMode" };
+        var game = new Game().Run(Enumerable.Range(0, 5).SelectMany(m => Open(0, m, scenes[m]).Concat(new[] { "call GameManager nextLevel", "look Level2" }))
+            .Concat(new[] { "load gamePlay", "look Objective" }).ToArray());
+        for (int m = 0; m < 5; m++)
+        {
+            Assert.StartsWith("scene " + scenes[m] + " (", game.Look(m)[0]);
+            Assert.Equal("Canvas/Levels/Level2: interactable True; color white", game.Shown("Canvas/Levels/Level2", m));
+        }
+        Assert.Equal("PlayerPrefs levelTwo=1 levelTwoDrift=1 levelTwoFun=1 levelTwoChallenge=1 levelTwoSimulator=1", game.Line("PlayerPrefs"));
         Assert.Equal("Canvas/ObjectiveMenu/Objective: text \"Follow the arrows through the depot and park at the loading dock.\"",
             game.Shown("Canvas/ObjectiveMenu/Objective"));
     }
