@@ -15,8 +15,8 @@ public class CameraController : MonoBehaviour
 
     private void Start()
     {
-        // The lookup waits two seconds after Start, unless a left press did it first.
-        // FindGameObjectWithTag only returns active objects, so it runs only once.
+        // The lookup waits two seconds after Start, unless a left press did it first. It runs
+        // once, while the tagged cameras are active, as FindGameObjectWithTag only finds those.
         Invoke("findCameras", 2f);
     }
 

@@ -94,7 +94,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
         public static void SetString(string key, string value) { Set(key, value); }
         public static int GetInt(string key) { string v; int i; return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : 0; }
-        public static string GetString(string key) { string v; return Values.TryGetValue(key, out v) ? v : ""; }
     }
 }
 

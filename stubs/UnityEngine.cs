@@ -21,10 +21,7 @@ namespace UnityEngine
         public override string ToString() { return name; }
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
-    }
+    public class ScriptableObject : Object { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class CreateAssetMenuAttribute : Attribute
@@ -172,11 +169,7 @@ namespace UnityEngine
 
     public class Collider : Component { }
 
-    public class Collision
-    {
-        public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
-    }
+    public class Collision { }
 
     public class Rigidbody : Component
     {
@@ -198,8 +191,6 @@ namespace UnityEngine
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public void SetBool(string name, bool value) { values[name] = value; }
         public void SetFloat(string name, float value) { values[name] = value; }
-        public bool GetBool(string name) { object v; return values.TryGetValue(name, out v) && (bool)v; }
-        public float GetFloat(string name) { object v; return values.TryGetValue(name, out v) ? (float)v : 0; }
         public override string Describe() { return values.Count == 0 ? null : "animator " + string.Join(" ", values.Select(p => p.Key + "=" + p.Value)); }
     }
 
