@@ -56,6 +56,10 @@ public class CameraController : MonoBehaviour
 
     public void RightCameraActive()
     {
+        if (!leftCamera)
+        {
+            findCameras();
+        }
         rightCamera.SetActive(true);
         leftCamera.SetActive(false);
         frontCamera.SetActive(false);
@@ -65,6 +69,10 @@ public class CameraController : MonoBehaviour
 
     public void UpCameraActive()
     {
+        if (!leftCamera)
+        {
+            findCameras();
+        }
         frontCamera.SetActive(true);
         leftCamera.SetActive(false);
         rightCamera.SetActive(false);
@@ -74,6 +82,10 @@ public class CameraController : MonoBehaviour
 
     public void DownCameraActive()
     {
+        if (!leftCamera)
+        {
+            findCameras();
+        }
         RccCamera.SetActive(true);
         leftCamera.SetActive(false);
         rightCamera.SetActive(false);

@@ -45,6 +45,8 @@ public class CollisionManager : MonoBehaviour
         if (COUNTER >= Max)
         {
             Invoke("LevelFailed", 1f);
+            // Queued once: Update stops here, the queued call still runs.
+            enabled = false;
         }
     }
 

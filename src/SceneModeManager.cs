@@ -18,7 +18,7 @@ public class SceneModeManager : MonoBehaviour
 
 	/// <summary>
 	/// Static so the choice outlives this object and a scene load. setPlayerPrefName must run
-	/// before ShowRewardedVideo, because the name is both the scene loaded there and the
+	/// before ShowRewardedVideo, because the name is both the scene loaded and the
 	/// PlayerPrefs key unlocked after the ad.
 	/// </summary>
 	public static string SELECTED_SCENE_PREFNAME = string.Empty;
@@ -50,12 +50,13 @@ public class SceneModeManager : MonoBehaviour
 	void lockUnlock(){
 		for (int i = 0; i < SceneLocks.Length; i++) {
 			int num = SceneLocks [i];
-			// Zero disables the button. Any other value destroys the button's first child.
+			// Zero disables the button. Any other value enables it and hides the button's first child.
 			if (num == 0) {
 				Debug.Log ("value of num is now  " + num);
 				buttons [i].transform.GetComponent<Button> ().interactable = false;
 			} else {
-				Destroy (buttons [i].transform.GetChild(0).gameObject);
+				buttons [i].transform.GetComponent<Button> ().interactable = true;
+				buttons [i].transform.GetChild(0).gameObject.SetActive (false);
 			}
 		}
 	}
@@ -113,7 +114,6 @@ public class SceneModeManager : MonoBehaviour
 	{
 		if (Advertisement.IsReady("rewardedVideo")) {
 			var options = new ShowOptions { resultCallback = HandleShowResult };
-			Application.LoadLevel (SELECTED_SCENE_PREFNAME);
 			Advertisement.Show("rewardedVideo", options);
 		}
 		else{
@@ -125,7 +125,7 @@ public class SceneModeManager : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Only a finished ad unlocks. Skipped or failed leaves the mode locked.
+	/// Only a finished ad unlocks and opens the mode. Skipped or failed leaves the mode locked.
 	/// </summary>
 	private void HandleShowResult (ShowResult result)
 	{
@@ -133,6 +133,7 @@ public class SceneModeManager : MonoBehaviour
 		case ShowResult.Finished:
 			Debug.Log ("The ad was successfully shown.");
 			SceneModeUnlock (SELECTED_SCENE_PREFNAME);
+			Application.LoadLevel (SELECTED_SCENE_PREFNAME);
 
 			break;
 		case ShowResult.Skipped:

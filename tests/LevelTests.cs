@@ -92,14 +92,14 @@ public class LevelTests
     [Fact]
     public void CollisionsFailTheLevelAtMax()
     {
-        var game = Play("look Nothing", "hit CollisionManager", "hit CollisionManager", "wait 2", "look", "hit CollisionManager", "wait 1.1", "look");
+        var game = Play("look Nothing", "hit CollisionManager", "hit CollisionManager", "wait 2", "look", "hit CollisionManager", "wait 1.1", "wait 12", "look");
         Assert.Equal("Canvas/HitCounter: text \"2/3\"", game.Shown("Canvas/HitCounter", 1));
         Assert.Null(game.Shown("Canvas/LevelFailedMenu", 1));
         Assert.DoesNotContain("Kaizen: interstitial ad shown", game.Output.Split("\nscene gamePlay")[1]);
         Assert.Equal("Canvas/HitCounter: text \"3/3\"", game.Shown("Canvas/HitCounter"));
         Assert.NotNull(game.Shown("Canvas/LevelFailedMenu"));
         Assert.Equal("time scale 0.1", game.Line("time scale"));
-        Assert.Contains("Kaizen: interstitial ad shown", game.Output.Split("\nscene gamePlay")[2]);
+        Assert.Single(game.Output.Split("\nscene gamePlay")[2].Split('\n'), l => l == "Kaizen: interstitial ad shown");
     }
 
     [Fact]

@@ -61,13 +61,18 @@ public class MenuTests
     [Fact]
     public void ModeButtonsAreLockedUntilTheirPrefIsSet()
     {
-        var game = new Game("FunMode=1").Run("load SceneMode", "look");
-        Assert.Equal("Canvas/Modes/Drift: interactable False; color white", game.Shown("Canvas/Modes/Drift"));
-        Assert.NotNull(game.Shown("Canvas/Modes/Drift/Lock"));
+        var game = new Game("FunMode=1").Run("load SceneMode", "look", "call SceneModeManager SceneModeUnlock DriftMode", "look");
+        Assert.Equal("Canvas/Modes/Drift: interactable False; color white", game.Shown("Canvas/Modes/Drift", 0));
+        Assert.NotNull(game.Shown("Canvas/Modes/Drift/Lock", 0));
+        Assert.Equal("Canvas/Modes/Fun: interactable True; color white", game.Shown("Canvas/Modes/Fun", 0));
+        Assert.Null(game.Shown("Canvas/Modes/Fun/Lock", 0));
+        Assert.Null(game.Shown("Canvas/WatchVideo", 0));
+        Assert.Null(game.Shown("Canvas/NoNetwork", 0));
+        // Unlocking reruns the refresh: the new mode opens, the others keep their state.
+        Assert.Equal("Canvas/Modes/Drift: interactable True; color white", game.Shown("Canvas/Modes/Drift"));
+        Assert.Null(game.Shown("Canvas/Modes/Drift/Lock"));
         Assert.Equal("Canvas/Modes/Fun: interactable True; color white", game.Shown("Canvas/Modes/Fun"));
-        Assert.Null(game.Shown("Canvas/Modes/Fun/Lock"));
-        Assert.Null(game.Shown("Canvas/WatchVideo"));
-        Assert.Null(game.Shown("Canvas/NoNetwork"));
+        Assert.NotNull(game.Shown("Canvas/Modes/Challenge/Lock"));
     }
 
     [Fact]

@@ -23,15 +23,18 @@ public class PropTests
     public void CameraButtonsLeaveExactlyOneCameraOn()
     {
         string[] views = { "LeftCameraActive", "RightCameraActive", "UpCameraActive", "DownCameraActive" };
-        var game = new Game().Run(new[] { "load gamePlay", "call CameraController LeftCameraActive", "look Camera", "wait 2", "look Camera" }
-            .Concat(views.SelectMany(v => new[] { "call CameraController " + v, "look Camera" })).ToArray());
+        string[] cameras = { "LeftCamera", "RightCamera", "FrontCamera", "RCCCamera" };
+        // Each view pressed first in a fresh level, before the two-second lookup; then the lookup
+        // resets to the RCC view, and each view again.
+        var game = new Game().Run(views.SelectMany(v => new[] { "load gamePlay", "call CameraController " + v, "look Camera" })
+            .Concat(new[] { "wait 2", "look Camera" }).Concat(views.SelectMany(v => new[] { "call CameraController " + v, "look Camera" })).ToArray());
         string[] on(int n) => game.Paths("", n).Where(p => p.EndsWith("Camera") && p != "DestinationCamera").ToArray();
-        Assert.Equal(new[] { "LeftCamera" }, on(0));
-        Assert.Equal(new[] { "RCCCamera" }, on(1));
-        Assert.Equal(new[] { "LeftCamera" }, on(2));
-        Assert.Equal(new[] { "RightCamera" }, on(3));
-        Assert.Equal(new[] { "FrontCamera" }, on(4));
-        Assert.Equal(new[] { "RCCCamera" }, on(5));
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Equal(new[] { cameras[i] }, on(i));
+            Assert.Equal(new[] { cameras[i] }, on(i + 5));
+        }
+        Assert.Equal(new[] { "RCCCamera" }, on(4));
     }
 
     [Fact]
