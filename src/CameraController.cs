@@ -15,7 +15,7 @@ public class CameraController : MonoBehaviour
 
     private void Start()
     {
-        // The lookup waits two seconds after Start, unless a left press did it first. It runs
+        // The lookup waits two seconds after Start, unless a view press did it first. It runs
         // once, while the tagged cameras are active, as FindGameObjectWithTag only finds those.
         Invoke("findCameras", 2f);
     }
