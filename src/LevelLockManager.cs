@@ -11,7 +11,7 @@ public class LevelLockManager : MonoBehaviour {
     /// Looked up in Awake and used in Start to show ads, so a Kaizen object must exist in the scene
     /// or Start throws.
     /// </summary>
-    Kaizen kaizenAdds;
+    Kaizen kaizenAds;
     /// <summary>
     /// Star objects per level; each array needs at least as many entries as the highest star count
     /// saved for that level, or starRecieved goes out of range.
@@ -116,7 +116,7 @@ public class LevelLockManager : MonoBehaviour {
     {
         // Flags are read in Awake and copied into the arrays in Start, so other scripts' Awake
         // runs before the buttons are changed.
-        kaizenAdds = FindObjectOfType<Kaizen>();
+        kaizenAds = FindObjectOfType<Kaizen>();
         // A missing key reads as 0, which means locked, so a fresh install shows every level after
         // the first as locked.
         levelTwo = PlayerPrefs.GetInt("levelTwo");
@@ -249,7 +249,7 @@ public class LevelLockManager : MonoBehaviour {
         // different objects.
         lockUnlock();
         allLevelStars();
-        kaizenAdds.ShowAds();
+        kaizenAds.ShowAds();
 
     }
     /// <summary>
