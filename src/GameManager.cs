@@ -181,7 +181,7 @@ public class GameManager : MonoBehaviour
         // past the array.
         showOnStars(starsRecieved);
 
-        savingStartToPrefs(PlayerPositionManager.currentLevel);
+        savingStarsToPrefs(PlayerPositionManager.currentLevel);
 
         // The next level is unlocked as soon as the screen appears, so it stays unlocked even if
         // the player leaves through backToMain instead of nextLevel.
@@ -311,7 +311,7 @@ public class GameManager : MonoBehaviour
     /// Stores the star count for level indices 0 to 9 under a fixed key for each level, replacing
     /// any count saved earlier. Any other index saves nothing.
     /// </summary>
-    void savingStartToPrefs(int number)
+    void savingStarsToPrefs(int number)
     {
         switch (number)
         {
