@@ -50,10 +50,10 @@ public class TruckSwitchManager : MonoBehaviour {
     }
 
     //With the below Switch Manager we switch between our cars
-    public void switchManager(int levelNumber)
+    public void switchManager(int truckNumber)
     {
         
-        switch (levelNumber)
+        switch (truckNumber)
         {
             case 0:
                 nowInP1();
