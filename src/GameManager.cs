@@ -802,14 +802,12 @@ public class GameManager : MonoBehaviour
 public class CymeVoeSuspension : MonoBehaviour
 {
     public GameObject wheel;
-    float number;
 
     void Update()
     {
 
         // Recomputed every frame so it follows the wheel with no lag. For example, a wheel at
         // local y -0.1 puts this object at 0.22.
-        number = wheel.transform.localPosition.y + 0.32f;
-        transform.localPosition = new Vector3(transform.localPosition.x, number, transform.localPosition.z);
+        transform.localPosition = new Vector3(transform.localPosition.x, wheel.transform.localPosition.y + 0.32f, transform.localPosition.z);
     }
 }

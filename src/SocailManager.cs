@@ -33,8 +33,7 @@ public class SocailManager : MonoBehaviour {
     public void getUserName()
     {
         // Saves an empty string, clearing any stored player name.
-        string playerName = string.Empty;
-        PlayerPrefs.SetString("playerName", playerName);
+        PlayerPrefs.SetString("playerName", string.Empty);
     }
 
     public void quitGame()

@@ -10,7 +10,6 @@ public class TimeManager : MonoBehaviour {
     public ZenviNia mCymeVo;
     public GameManager mGameManager;
     public Text timeText;
-    string str;
     float levelTime;
     /// <summary>
     /// Static, so the paused state carries over between scenes; the timer stays still until another
@@ -88,7 +87,6 @@ public class TimeManager : MonoBehaviour {
     {
         // Negative time after the limit passes formats with negative parts.
         TimeSpan t =TimeSpan.FromSeconds(time);
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}",t.Hours,t.Minutes,t.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}",t.Hours,t.Minutes,t.Seconds);
     }
 }
