@@ -90,9 +90,8 @@ public class SelectionManager : MonoBehaviour {
     {
         if(index>=2)
         {
-            // Sets index to -1 then increments, so moving right from 2 wraps to 0.
-            index = -1;
-            index++;
+            // Moving right from 2 wraps to 0.
+            index = 0;
         }
 
         else
