@@ -122,7 +122,7 @@ namespace UnityEngine
 
         internal static Object Find(Type type)
         {
-            return Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+            return Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null);
         }
 
         internal static void Invoke(MonoBehaviour owner, string method, float delay)
