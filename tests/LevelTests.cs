@@ -92,7 +92,7 @@ public class LevelTests
     [Fact]
     public void CollisionsFailTheLevelAtMax()
     {
-        var game = Play("look Nothing", "hit CollisionManager", "hit CollisionManager", "wait 2", "look", "hit CollisionManager", "wait 1.1", "wait 12", "look");
+        var game = Play("look Nothing", "hit CollisionManager", "hit CollisionManager", "wait 2", "look", "hit CollisionManager", "wait 13.1", "look");
         Assert.Equal("Canvas/HitCounter: text \"2/3\"", game.Shown("Canvas/HitCounter", 1));
         Assert.Null(game.Shown("Canvas/LevelFailedMenu", 1));
         Assert.DoesNotContain("Kaizen: interstitial ad shown", game.Output.Split("\nscene gamePlay")[1]);
